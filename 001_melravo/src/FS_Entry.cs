@@ -1,0 +1,13 @@
+using System;
+
+namespace melravo
+{
+	
+	public abstract class FS_Entry
+	{
+		/// <summary>
+		/// Each subclass reports its own entry type.
+		/// </summary>
+		public abstract FS_Entry_Type Type();
+	}
+}
