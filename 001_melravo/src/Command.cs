@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
+using melravo;
 
 public class Command
 {

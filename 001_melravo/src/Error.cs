@@ -1,5 +1,16 @@
 namespace melravo 
 {
+    public enum ErrorCode
+    {
+        None,
+        FileDoesNotExist,
+        NullPtr,
+        UnableToReadFile,
+        WriteProtected,
+        Unknown,
+        InvalidData,
+    }
+
     /// <summary>
     /// Holds one error code for the whole process in a static field. Setting Code replaces the
     /// earlier code.

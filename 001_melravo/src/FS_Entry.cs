@@ -2,6 +2,14 @@ using System;
 
 namespace melravo
 {
+	public enum FS_Entry_Type
+	{
+		NullOrEmpty,
+		File,
+		Folder,
+		Drive,
+	}
+
 	
 	public abstract class FS_Entry
 	{

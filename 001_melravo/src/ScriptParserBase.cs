@@ -1,4 +1,5 @@
 using System;
+using melravo;
 
 /// <summary>
 /// Reads a script word by word and raises events for blocks, statements and errors. The script
@@ -277,6 +278,10 @@ public class ScriptParserBase
 		{
 			v = pScriptReader.ReadVar();
 
+			// A call with no arguments closes at once.
+			if (v.Value == ")" && c.PARAMS.Count == 0)
+				return;
+
 			if (v.ParseError)
 			{
 				// Partstring marks a string that was opened but never closed.
@@ -289,7 +294,13 @@ public class ScriptParserBase
 				return;
 			}
 
+			// Each argument is followed by a comma or by the closing bracket.
+			c.PARAMS.Add(v);
+			v = pScriptReader.ReadVar();
 		} while (v.Value == ",");
+
+		if (v.Value == ")")
+			return;
 
 		OnThrowError(pScriptReader.CurrentLiteralLine(), string.Format("Invalid token. \"{0}\"\nComma expected.", v.Value));
 	}

@@ -5,6 +5,12 @@ using System.ComponentModel;
 
 namespace melravo
 {
+    enum LocationInfo
+    {
+        Logical,
+        Directory,
+    }
+
     /// <summary>
     /// Base class for ShellUI file browser 
     /// </summary>

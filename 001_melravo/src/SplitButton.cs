@@ -6,6 +6,14 @@ using System.Windows.Forms;
 
 namespace melravo
 {
+	public enum ArrowAlignment
+	{
+		Left,
+		Right,
+	}
+
+	public delegate void PreSplitClick(object sender, SplitClick e);
+
 	// Script 2.x Split button
 	// This is a lot more advanced and less buggy than the 1.0 SplitButton
 

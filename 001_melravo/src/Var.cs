@@ -78,7 +78,7 @@ namespace melravo
 				{
 					// might be a partstring
 
-					if (token.StartsWith("\0\0\0"))
+					if (token.StartsWith("\0\0\0", StringComparison.Ordinal))
 					{
 						// we have a partial string
 						vType = PType.Partstring;

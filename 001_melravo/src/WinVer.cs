@@ -3,6 +3,14 @@ using System.Windows.Forms;
 
 namespace melravo
 {
+    public enum BasicOSVersion
+    {
+        Legacy,
+        WindowsXP,
+        WindowsVista,
+        Windows7,
+    }
+
     /// <summary>
     /// Reports the running Windows version and compares version numbers against fixed reference
     /// points.

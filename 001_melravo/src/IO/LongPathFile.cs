@@ -22,7 +22,7 @@ namespace melravo.IO
             string normalizedSourcePath = LongPathCommon.NormalizeLongPath(path);
             if (!NativeMethods.DeleteFile(normalizedSourcePath))
             {
-                throw LongPathCommon.GetExceptionFromLastWin32Error();
+                throw LongPathCommon.GetExceptionFromLastWin32Error(path);
             }
         }
 
@@ -34,7 +34,7 @@ namespace melravo.IO
 
             if (!NativeMethods.MoveFile(normalizedSourcePath, normalizedDestinationPath))
             {
-                throw LongPathCommon.GetExceptionFromLastWin32Error();
+                throw LongPathCommon.GetExceptionFromLastWin32Error(sourcePath);
             }
         }
 
@@ -48,7 +48,7 @@ namespace melravo.IO
             // overwrite.
             if (!NativeMethods.CopyFile(normalizedSourcePath, normalizedDestinationPath, !overwrite))
             {
-                throw LongPathCommon.GetExceptionFromLastWin32Error();
+                throw LongPathCommon.GetExceptionFromLastWin32Error(sourcePath);
             }
         }
 
@@ -87,7 +87,7 @@ namespace melravo.IO
             Microsoft.Win32.SafeHandles.SafeFileHandle safeFileHandle = NativeMethods.CreateFile(normalizedPath, underlyingAccess, (uint)share, IntPtr.Zero, (uint)mode, (uint)options, IntPtr.Zero);
             if (safeFileHandle.IsInvalid)
             {
-                throw LongPathCommon.GetExceptionFromLastWin32Error();
+                throw LongPathCommon.GetExceptionFromLastWin32Error(normalizedPath);
             }
 
             return safeFileHandle;

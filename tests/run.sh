@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Builds everything and runs all tests under Mono and Xvfb; ends with "N passed, N failed".
+set -o pipefail
+cd "$(dirname "$0")" || exit 2
+dotnet build tests.csproj -nologo -v q || exit 2
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+cd bin/Debug/net48 || exit 2
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests.dll -noshadow -parallel none -appdomains denied | tee xunit.out
+status=$?
+awk -F'[:,]' '/Total:/ { print $2 - $6 - $4 - $8 " passed, " $6 + $4 " failed" }' xunit.out
+exit $status
