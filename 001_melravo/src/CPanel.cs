@@ -16,7 +16,8 @@ namespace melravo
         public enum PanelStyle
         {
             GroupBox,
-            Panel
+            Panel,
+            Office2003
         }
         private PanelStyle _Style = PanelStyle.Panel;
 

@@ -255,6 +255,25 @@ namespace Populous_Scripter
             /// </summary>
             unsafe private IntPtr pFunc;
 
+            /// <summary>
+            /// Parameter slot index, Param00 to Param19.
+            /// </summary>
+            public int this[int index]
+            {
+                get
+                {
+                    switch (index)
+                    {
+                        case 0: return Param00; case 1: return Param01; case 2: return Param02; case 3: return Param03;
+                        case 4: return Param04; case 5: return Param05; case 6: return Param06; case 7: return Param07;
+                        case 8: return Param08; case 9: return Param09; case 10: return Param10; case 11: return Param11;
+                        case 12: return Param12; case 13: return Param13; case 14: return Param14; case 15: return Param15;
+                        case 16: return Param16; case 17: return Param17; case 18: return Param18; case 19: return Param19;
+                        default: throw new IndexOutOfRangeException();
+                    }
+                }
+            }
+
             public SymbolType DefType() { return SymbolType.Function; }
             public override string ToString()
             {

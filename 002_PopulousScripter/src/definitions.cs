@@ -1,6 +1,6 @@
 using System;
 
-using PopCScriptInterop;
+using static Populous_Scripter.PopCScriptInterop;
 using sysbool = System.Boolean;
 using sysbyte = System.Byte;
 using sysushort = System.UInt16;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using PopCScriptInterop;
+using static Populous_Scripter.PopCScriptInterop;
 
 namespace Populous_Scripter
 {
