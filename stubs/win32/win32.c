@@ -28,7 +28,7 @@ int GdipDrawLineI(void *graphics, void *pen, int x1, int y1, int x2, int y2);
 
 #define PixelFormat32bppARGB 0x26200A
 #define UnitPixel 2
-#define DC_SIZE 2048
+#define DC_SIZE 1024
 #define MAX_DC 16
 
 struct dc { void *graphics, *bitmap, *pen; int x, y; };
