@@ -47,9 +47,7 @@ namespace Populous_Scripter
                 Functions.ShowErrorDlg("Could not open \"" + fileName + "\".\r\n\r\n" + e);
                 return;
             }
-            script.FileName = fileName;
-            script.Text = Path.GetFileName(fileName);
-            script.bChanged = false;
+            script.SetFile(fileName);
             script.MdiParent = this;
             script.Show();
         }
@@ -82,9 +80,7 @@ namespace Populous_Scripter
                 Functions.ShowErrorDlg("Could not save \"" + fileName + "\".\r\n\r\n" + e);
                 return false;
             }
-            script.FileName = fileName;
-            script.Text = Path.GetFileName(fileName);
-            script.bChanged = false;
+            script.SetFile(fileName);
             return true;
         }
 

@@ -24,6 +24,16 @@ namespace Populous_Scripter
             txtScript.ActiveTextAreaControl.TextArea.TextChanged += new EventHandler(txtScript_TextChanged);
         }
 
+        /// <summary>
+        /// The script now stands as it is in that file.
+        /// </summary>
+        public void SetFile(string fileName)
+        {
+            FileName = fileName;
+            Text = System.IO.Path.GetFileName(fileName);
+            bChanged = false;
+        }
+
         private void txtScript_TextChanged(object sender, EventArgs e)
         {
             bChanged = true;
