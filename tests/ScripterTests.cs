@@ -19,20 +19,25 @@ static class UI
 	static bool started;
 
 	/// <summary>Runs the action while every dialog is closed as it shows (a message box answers Cancel),
-	/// and the main window as soon as it shows when closeMain is set.</summary>
-	public static void Run(Action action, bool closeMain = false)
+	/// or with accept set answered with its default button; the main window is closed as soon as it
+	/// shows when closeMain is set.</summary>
+	public static void Run(Action action, bool closeMain = false, bool accept = false)
 	{
 		Messages.Clear();
+		HashSet<Form> answered = new HashSet<Form>();
 		using (Timer timer = new Timer { Interval = 50 })
 		{
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal)
+					if (f.Modal && answered.Add(f))
 					{
 						FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 						Messages.Add(f.Text + ": " + (text == null ? f.Controls[0].Text : text.GetValue(f)));
-						f.Close();
+						if (accept)
+							f.BeginInvoke((Action)f.AcceptButton.PerformClick);
+						else
+							f.Close();
 					}
 					else if (closeMain && f == Functions.mainForm && f.Visible)
 						f.Close();
@@ -139,6 +144,23 @@ public class ScripterTests
 		Assert.NotSame(script, opened);
 		Assert.Equal(File.ReadAllText(file), opened.txtScript.Text);
 		Assert.Equal(Path.GetFileName(file), opened.Text);
+		Assert.False(opened.bChanged);
+		// Coloured at once; a click past a line's end puts the caret at that end, also after a line break is typed there.
+		RichTextBox area = opened.txtScript.ActiveTextAreaControl.TextArea;
+		area.Select(0, 1);
+		Assert.Equal(Color.Blue.ToArgb(), area.SelectionColor.ToArgb());
+		for (int i = 0; i < 2; i++)
+		{
+			// Each click lands elsewhere, so that the two make no double click.
+			Point end = area.GetPositionFromCharIndex(13) + new Size(40 + 40 * i, 3);
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(area, new object[] { new MouseEventArgs(MouseButtons.Left, 1, end.X, end.Y, 0) });
+			Assert.Equal(14, area.SelectionStart);
+			typeof(RichTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(area, new object[] { Message.Create(area.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+		}
+		Assert.Equal("DoBuild(1, 2);\n\n\nPause();", opened.txtScript.Text);
 
 		UI.Menu("edit", "selectAll");
 		Assert.Equal(opened.txtScript.Text, opened.txtScript.ActiveTextAreaControl.SelectionManager.SelectedText);
@@ -146,19 +168,22 @@ public class ScripterTests
 		Assert.Equal("", opened.txtScript.Text);
 		UI.Menu("edit", "paste");
 		UI.Menu("edit", "paste");
-		Assert.Equal("DoBuild(1, 2);\nPause();DoBuild(1, 2);\nPause();", opened.txtScript.Text);
+		Assert.Equal("DoBuild(1, 2);\n\n\nPause();DoBuild(1, 2);\n\n\nPause();", opened.txtScript.Text);
 		opened.txtScript.ActiveTextAreaControl.TextArea.Select(0, 8);
 		UI.Menu("edit", "copy");
 		UI.Menu("edit", "delete");
-		Assert.Equal("1, 2);\nPause();DoBuild(1, 2);\nPause();", opened.txtScript.Text);
+		Assert.Equal("1, 2);\n\n\nPause();DoBuild(1, 2);\n\n\nPause();", opened.txtScript.Text);
 		Assert.Equal("DoBuild(", Clipboard.GetText());
 
 		UI.Run(() => opened.Close());
 		Assert.Equal(new[] { "Question: Do you wish to save before closing?" }, UI.Messages);
 		Assert.False(opened.IsDisposed);
+		// Yes saves the window that is closing, not the active one.
 		opened.bChanged = false;
-		UI.Run(() => Functions.mainForm.Close());
-		Assert.Empty(UI.Messages);
+		script.txtScript.Text = "Note(1);";
+		UI.Run(() => Functions.mainForm.Close(), accept: true);
+		Assert.Equal("Question: Do you wish to save before closing?", UI.Messages[0]);
+		Assert.Equal("Note(1);", File.ReadAllText(file));
 		Assert.True(opened.IsDisposed);
 		File.WriteAllText(file, "x");
 		UI.Run(() => Functions.mainForm.Open(Path.Combine(file, "missing")));

@@ -41,8 +41,12 @@ namespace Populous_Scripter
 
         private void frmTXT_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // A changed script stays open unless the user saves it or chooses not to.
-            if (bChanged && !Functions.Save(this))
+            // A changed script stays open unless the user saves it or chooses not to. It is made
+            // the active window first, as the prompt's Yes saves the active one.
+            if (!bChanged)
+                return;
+            Activate();
+            if (!Functions.Save(this))
                 e.Cancel = true;
         }
 

@@ -103,26 +103,41 @@ namespace ICSharpCode.TextEditor
 
 		protected override void OnTextChanged(System.EventArgs e)
 		{
-			if (!colouring)
-				UpdateDocument();
+			if (colouring)
+				return;
+			UpdateDocument();
 			base.OnTextChanged(e);
 		}
 
-		/// <summary>Hands the text to the document, which folds it, then colours it.</summary>
+		protected override void OnHandleCreated(System.EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			UpdateDocument();
+		}
+
+		/// <summary>Hands the text to the document, which folds it, then colours it once the box has a handle.</summary>
 		internal void UpdateDocument()
 		{
 			Document.TextContent = Text;
 			Document.FoldingManager.UpdateFoldings(null, null);
-			if (Document.HighlightingStrategy == null)
+			if (Document.HighlightingStrategy == null || !IsHandleCreated)
 				return;
 			colouring = true;
 			int start = SelectionStart, length = SelectionLength;
-			Select(0, TextLength);
-			SelectionColor = ForeColor;
+			// The text is set anew, uncoloured, and coloured line by line: this Mono leaves empty colour
+			// runs behind, and where one is set over a line's end or left at it, a click past that end
+			// puts the caret after it, and what is typed there lands on the next line.
+			Clear();
+			Text = Document.TextContent;
 			foreach (ColouredRun run in Document.HighlightingStrategy.Colour(Document.TextContent))
 			{
-				Select(run.Offset, run.Length);
-				SelectionColor = run.Colour;
+				int offset = run.Offset;
+				foreach (string line in Document.TextContent.Substring(run.Offset, run.Length).Split('\n'))
+				{
+					Select(offset, line.Length);
+					SelectionColor = run.Colour;
+					offset += line.Length + 1;
+				}
 			}
 			Select(start, length);
 			colouring = false;
