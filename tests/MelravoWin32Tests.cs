@@ -68,6 +68,7 @@ public class MelravoWin32Tests
 		string file = Path.Combine(dir, ".hidden");
 		File.WriteAllText(file, "");
 		Assert.True(FSInfo.IsDirectory(dir));
+		Assert.False(FSInfo.IsDirectory(dir + "x"));
 		Assert.False(FSInfo.IsFile(dir));
 		Assert.True(FSInfo.IsFile(file));
 		Assert.False(FSInfo.IsFile(file + "x"));

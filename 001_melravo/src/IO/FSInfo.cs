@@ -165,7 +165,7 @@ namespace melravo.IO
             // Unlike the constructor, the path is neither normalised nor checked for being rooted.
             WinAPI.WIN32_FILE_ATTRIBUTE_DATA data = new WinAPI.WIN32_FILE_ATTRIBUTE_DATA();
             int r = WinAPI.FillAttributeInfo(path, ref data);
-            return ((data.fileAttributes & WinAPI.FileAttr.Directory) == WinAPI.FileAttr.Directory);
+            return ((data.fileAttributes & WinAPI.FileAttr.Directory) == WinAPI.FileAttr.Directory) && ((data.fileAttributes & WinAPI.FileAttr.Invalid) != WinAPI.FileAttr.Invalid);
         }
         /// <summary>Quick check on whether a particular path represents a file.</summary>
         public static bool IsFile(string path)
