@@ -52,6 +52,11 @@ public class MelravoLibraryTests
 			Assert.Equal(value == 0 ? 0 : value == 50 ? 48 : 94, chunks);
 		}
 		Assert.Throws<Exception>(() => bar.Value = 101);
+		// A minimum above the maximum, or a maximum below the minimum, takes the other bound and the value with it.
+		bar.Minimum = 120;
+		Assert.Equal(new[] { 120, 120, 120 }, new[] { bar.Minimum, bar.Maximum, bar.Value });
+		bar.Maximum = 30;
+		Assert.Equal(new[] { 30, 30, 30 }, new[] { bar.Minimum, bar.Maximum, bar.Value });
 	}
 
 	[Fact]
@@ -65,7 +70,8 @@ public class MelravoLibraryTests
 		strip.Items.Add("Tool");
 		MyToolTip tip = new MyToolTip();
 		LineLabel line = new LineLabel { Text = "Line", Top = 70 };
-		form.Controls.AddRange(new Control[] { number, check, cross, line, new xpLabel { Text = "xp", Top = 90 }, new SplitControl { Top = 110 }, strip });
+		melravo.Button button = new melravo.Button { Top = 140 };
+		form.Controls.AddRange(new Control[] { number, check, cross, line, new xpLabel { Text = "xp", Top = 90 }, new SplitControl { Top = 110 }, strip, button });
 		tip.SetToolTip(number, "Numbers");
 		MelravoControlTests.ShowAndPaint(form, () =>
 		{
@@ -82,6 +88,22 @@ public class MelravoLibraryTests
 			}));
 			check.Checked = true;
 			Assert.Equal(CCheckBox.CState.Checked, check.CheckState);
+			// The check box's mouse events reach their subscribers.
+			int raised = 0;
+			check.MouseEnter += delegate { raised++; };
+			check.MouseMove += delegate { raised++; };
+			check.MouseDown += delegate { raised++; };
+			check.MouseUp += delegate { raised++; };
+			check.MouseLeave += delegate { raised++; };
+			foreach (string handler in new[] { "OnMouseEnter", "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseLeave" })
+				typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(check, new object[] { handler.EndsWith("Enter") || handler.EndsWith("Leave") ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			Assert.Equal(5, raised);
+			// A button paints in its new BackColor.
+			button.BackColor = Color.Red;
+			Bitmap shot = new Bitmap(button.Width, button.Height);
+			button.DrawToBitmap(shot, new Rectangle(Point.Empty, button.Size));
+			Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(0, 0).ToArgb());
 			Assert.False(cross.ThreeStates);
 		});
 		PaletteManager.Current = new Palette();
@@ -138,6 +160,15 @@ public class MelravoLibraryTests
 		for (int i = 0; i < 100 && !done; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 		Assert.True(done);
 		Assert.Equal("payload", File.ReadAllText(target));
+		// A failed transfer is shown, not reported as complete.
+		done = false;
+		UI.Run(() =>
+		{
+			download.Start(new Uri(source + ".missing"), target + "2");
+			for (int i = 0; i < 100 && UI.Messages.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+		});
+		Assert.StartsWith("Error: ", UI.Messages.Single());
+		Assert.False(done);
 	}
 
 	[Fact]

@@ -74,6 +74,8 @@ public class MelravoScriptTests
 		Assert.True(reader.End());
 		Assert.Equal("", reader.ReadWord());
 		Assert.Throws<Exception>(() => new ScriptReaderBase(""));
+		ScriptReaderBase symbolLast = new ScriptReaderBase("x=");
+		Assert.Equal(new[] { "x", "=" }, new[] { symbolLast.ReadWord(), symbolLast.ReadWord() });
 	}
 
 	[Theory]

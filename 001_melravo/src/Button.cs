@@ -24,6 +24,22 @@ namespace melravo
         {
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // The last set made by CreateBrushes.
+                foreach (System.IDisposable gdi in new System.IDisposable[] { brushFocus, brushHover, brushNormal, brushPushed, brushNormal_Fill, brushFill_Disabled, penBorder, penBorderDisabled, penText, penTextDisabled })
+                {
+                    if (gdi != null)
+                    {
+                        gdi.Dispose();
+                    }
+                }
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Runs on every resize, so the previous GDI objects are released before new ones are made.
         /// </summary>

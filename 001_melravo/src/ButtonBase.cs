@@ -78,19 +78,27 @@ namespace melravo
         }
 
         /// <summary>
-        /// The finalizer releases the border path and the tooltip. Brushes made by CreateBrushes
-        /// are not released here.
+        /// Disposing releases the border path, the tooltip and the background brush on the UI
+        /// thread.
         /// </summary>
-        ~ButtonBase()
+        protected override void Dispose(bool disposing)
         {
-            if (pathBorder != null)
+            if (disposing)
             {
-                pathBorder.Dispose();
+                if (pathBorder != null)
+                {
+                    pathBorder.Dispose();
+                }
+                if (toolTip != null)
+                {
+                    toolTip.Dispose();
+                }
+                if (brushBackground != null)
+                {
+                    brushBackground.Dispose();
+                }
             }
-            if (toolTip != null)
-            {
-                toolTip.Dispose();
-            }
+            base.Dispose(disposing);
         }
 
         protected virtual void CreateRectangles()
@@ -113,14 +121,29 @@ namespace melravo
 
         protected virtual void CreateBrushes()
 		{
+            if (brushBackground != null)
+            {
+                brushBackground.Dispose();
+            }
             brushBackground = new SolidBrush(BackColor);
+        }
+
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            // Only the background brush follows BackColor, so only it is made anew.
+            if (brushBackground != null)
+            {
+                brushBackground.Dispose();
+            }
+            brushBackground = new SolidBrush(BackColor);
+            base.OnBackColorChanged(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            // The background brush is created from BackColor in CreateBrushes. A later BackColor
-            // change is only picked up on the next resize.
+            // The background brush is created from BackColor in CreateBrushes and again on each
+            // BackColor change.
             e.Graphics.FillRectangle(brushBackground, e.ClipRectangle);
 
 
@@ -134,7 +157,8 @@ namespace melravo
             s.Alignment = StringAlignment.Center;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             // Disabled text uses the palette's disabled colour rather than ForeColor.
-            g.DrawString(Text, Font, new SolidBrush(( Enabled ? ForeColor : PaletteManager.Current.Control_Text_Disabled)), rectText, s);
+            using (SolidBrush brushText = new SolidBrush(( Enabled ? ForeColor : PaletteManager.Current.Control_Text_Disabled)))
+                g.DrawString(Text, Font, brushText, rectText, s);
             s.Dispose();
         }
         

@@ -202,10 +202,23 @@ namespace melravo
 		}
 		
 		/// <summary>
-		/// Unlike InitialisePens, this does not dispose existing brushes before replacing them.
+		/// Like InitialisePens, this disposes the previous brushes before replacing them.
 		/// </summary>
 		internal static void InitialiseBrushes()
 		{
+			if (brushIndeterminate != null)
+				brushIndeterminate.Dispose();
+			if (brushIndeterminate_Inactive != null)
+				brushIndeterminate_Inactive.Dispose();
+			if (brushFill != null)
+				brushFill.Dispose();
+			if (brushDisabled != null)
+				brushDisabled.Dispose();
+			if (brushDisabled_Fill != null)
+				brushDisabled_Fill.Dispose();
+			if (brushBG != null)
+				brushBG.Dispose();
+			
 			brushIndeterminate = new SolidBrush(PaletteManager.Current.Checkbox_Tick_Indeterminate_Hover);
 			brushIndeterminate_Inactive = new SolidBrush(PaletteManager.Current.Checkbox_Tick_Indeterminate_Normal);
 			brushFill          = new SolidBrush(PaletteManager.Current.Checkbox_Unticked);
@@ -241,7 +254,7 @@ namespace melravo
 					_rectInner  = new Rectangle(2,2,11,11);
 					_rectImage  = new Rectangle(4,4,7,7);
 					// Text starts at x=17, clear of the box, which ends at x=13.
-					_rectText = new Rectangle(17,1,Width - 14,Height - 1);
+					_rectText = new Rectangle(17,1,Width - 17,Height - 1);
 					break;
 				case TextAlign.Right:
 					_rectBorder = new Rectangle(bounds.Width - 12 - 1,1,12,12);
@@ -540,23 +553,26 @@ namespace melravo
 				_MouseState = MouseStates.MouseOver;
 			}
 			this.Invalidate(bounds);
-				
+			base.OnMouseMove(e);
 		}
 		
 		protected override void OnMouseEnter(EventArgs e)
 		{
 			_MouseState = MouseStates.MouseOver;
 			this.Invalidate(bounds);
+			base.OnMouseEnter(e);
 		}
 		
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			_MouseState = MouseStates.Normal;
 			this.Invalidate();
+			base.OnMouseLeave(e);
 		}
 		
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			base.OnMouseDown(e);
 			// Only the left button puts the box into the Pushed state.
 			if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
 				return;
@@ -579,6 +595,7 @@ namespace melravo
 				_MouseState = MouseStates.Normal;
 			}
 			this.Invalidate(bounds);
+			base.OnMouseUp(e);
 		}
 		#endregion
 		

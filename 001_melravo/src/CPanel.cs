@@ -216,7 +216,8 @@ namespace melravo
             // here.
             if(GMode_SolidColour)
             {
-                g.FillRectangle(new SolidBrush(BackColor), real);
+                using (SolidBrush brushBack = new SolidBrush(BackColor))
+                    g.FillRectangle(brushBack, real);
             }
             else
             {
@@ -236,6 +237,7 @@ namespace melravo
                         // only used in three-part mode.
                         gb = new LinearGradientBrush(real, _Colour1, _Colour3, LinearGradientMode.Vertical);
                         g.FillRectangle(gb, real);
+                        gb.Dispose();
                     }
 
                 }
@@ -251,6 +253,7 @@ namespace melravo
                     {
                         gb2 = new LinearGradientBrush(real, _Colour1, _Colour3, LinearGradientMode.Horizontal);
                         g.FillRectangle(gb2, real);
+                        gb2.Dispose();
                     }
                 }
             }

@@ -21,6 +21,12 @@ namespace melravo
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			tooltip = new MyToolTip();
 		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				tooltip.Dispose();
+			base.Dispose(disposing);
+		}
 		public string Hint
 		{
 			get

@@ -45,6 +45,7 @@ namespace melravo {
                 if (clText != value)
                 {
                     clText = value;
+                    this.Invalidate();
                 }
             }
         }

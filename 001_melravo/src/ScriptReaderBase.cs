@@ -169,13 +169,13 @@ namespace melravo
 					if (tempChar[0] == '-') // possible negation check
 						return szWord + ReadWord();
 
-					// PeekChar gives "" at the end of the text, so next[0] would throw when a
-					// symbol is the last character.
+					// PeekChar gives "" at the end of the text, where no second character can
+					// join the symbol.
 					string next = PeekChar();
 
 					// return comment line/block
 
-					if ((next[0] == '/' && tempChar[0] == '/') ||
+					if (next.Length > 0 && ((next[0] == '/' && tempChar[0] == '/') ||
 						(tempChar[0] == '*' && next[0] == '/') ||
 						(next[0] == '*' && tempChar[0] == '/') ||
 						(next[0] == '=' && tempChar[0] == '=')  ||
@@ -183,7 +183,7 @@ namespace melravo
 						(next[0] == '=' && tempChar[0] == '>') ||
 						(next[0] == '=' && tempChar[0] == '<') ||
 						(next[0] == '&' && tempChar[0] == '&') ||
-						(next[0] == '|' && tempChar[0] == '|'))
+						(next[0] == '|' && tempChar[0] == '|')))
 					{
 						szWord += next;
 						AdvancePointer();
@@ -284,6 +284,9 @@ namespace melravo
 
 		public virtual void SkipToEndCommentBlock()
 		{
+			if (!InString(pointer))
+				return;
+
 			string szCurrentChar = PeekChar();
 
 			do
@@ -389,8 +392,9 @@ namespace melravo
 			
 			for (; ; )
 			{
+				// Text that ends inside the string gives a partial string, as a line end does.
 				if (!InString(pointer))
-					return tempChar; // safeguard
+					return "\0\0\0" + tempChar;
 
 				szString	= PeekChar();
 
@@ -441,9 +445,6 @@ namespace melravo
 			}
 
 			// result is in string, return it
-			if (!InString(ptr))
-				return "";
-			
 			return next;
 		}
 

@@ -30,7 +30,7 @@ namespace melravo
 
 			// The return value is not checked. On failure psfi keeps its zeroed fields, so Icon
 			// gives a blank bitmap and Type() reports NullOrEmpty.
-			WinAPI.SHGetFileInfo(path, (uint)0, ref psfi, (uint)Marshal.SizeOf(psfi), (uint)(iLarge | WinAPI.FileInfoFlags.SHGFI_SYSICONINDEX | WinAPI.FileInfoFlags.SHGFI_TYPENAME));
+			WinAPI.SHGetFileInfo(path, (uint)0, ref psfi, (uint)Marshal.SizeOf(psfi), (uint)(iLarge | WinAPI.FileInfoFlags.SHGFI_SYSICONINDEX | WinAPI.FileInfoFlags.SHGFI_TYPENAME | WinAPI.FileInfoFlags.SHGFI_DISPLAYNAME));
 		}
 
 		/// <summary>

@@ -145,6 +145,7 @@ namespace melravo
             {
                 location = LocationInfo.Logical;
                 pszDirectory = newDir;
+                this.InitWatcher();
                 this.StartWorker();
                 return (true);
             }
@@ -152,6 +153,7 @@ namespace melravo
             {
                 pszDirectory = newDir;
                 location = LocationInfo.Directory;
+                this.InitWatcher();
                 this.StartWorker();
                 return (true);
             }
@@ -173,6 +175,10 @@ namespace melravo
             // ignored until completion clears it.
             bIsLoading = true;
             Items.Clear();
+            // A folder load holds painting until its completion ends it. Both run on the UI
+            // thread, which owns the list view.
+            if (location == LocationInfo.Directory)
+                BeginUpdate();
             pWorker.RunWorkerAsync();
         }
 
@@ -195,18 +201,14 @@ namespace melravo
                         pWorker.ReportProgress((int)((float)i / ardrive.Length * 100f), item);
                 }
             }
-            else if (location == LocationInfo.Directory)
-            {
-                Items.Clear();
-                BeginUpdate();
-            }
         }
 
         private void pWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            BeginUpdate();
+            // Ends the update that StartWorker began for a folder.
+            if (location == LocationInfo.Directory)
+                EndUpdate();
             pCurrentCollection = pLoadingCollection;
-            Items.Clear();
             // Clearing the flag reopens ChangeDirectory and deletion handling.
             bIsLoading = false;
         }
@@ -226,6 +228,13 @@ namespace melravo
         {
         }
 
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && pWatcher != null)
+                pWatcher.Dispose();
+            base.Dispose(disposing);
+        }
 
         protected override void OnBeforeLabelEdit(LabelEditEventArgs e)
         {

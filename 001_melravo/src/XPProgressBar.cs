@@ -58,12 +58,13 @@ namespace melravo
 			{
 				if (value != this.nMin)
 				{
-					// A minimum above the maximum moves the maximum instead and leaves the minimum
-					// unchanged.
+					// A minimum above the maximum raises the maximum with it, and the value
+					// follows into the range.
 					if (value > this.nMax)
 						this.nMax = value;
-					else
-						this.nMin = value;
+					this.nMin = value;
+					if (this.nValue < this.nMin)
+						this.nValue = this.nMin;
 					this.Invalidate();
 				}
 			}
@@ -76,14 +77,15 @@ namespace melravo
 			}
 			set
 			{
-				// Compares against nMin rather than nMax, so setting Maximum equal to the current
-				// minimum is ignored.
-				if (value != this.nMin)
+				// A maximum below the minimum lowers the minimum with it, and the value
+				// follows into the range.
+				if (value != this.nMax)
 				{
 					if (value < this.nMin)
 						this.nMin = value;
-					else
-						this.nMax = value;
+					this.nMax = value;
+					if (this.nValue > this.nMax)
+						this.nValue = this.nMax;
 					this.Invalidate();
 				}
 			}
@@ -125,6 +127,18 @@ namespace melravo
 			this.Value += amount;
 		}
 		
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				imgLeft.Dispose();
+				imgMiddle.Dispose();
+				imgRight.Dispose();
+				imgProgress.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
@@ -139,9 +153,7 @@ namespace melravo
 			Graphics g = e.Graphics;
 			using (Brush brushBG = new SolidBrush(this.BackColor))
 			{
-				// Bounds is in parent coordinates, so this fill is offset when the control is not
-				// at 0,0.
-				g.FillRectangle(brushBG, this.Bounds);
+				g.FillRectangle(brushBG, this.ClientRectangle);
 			}
 			if (this.DesignMode)
 			{

@@ -101,7 +101,7 @@ namespace melravo
         /// </summary>
         public void CloseLog()
         {
-            if (writer != null) { 
+            if (bIsOpen) { 
                 // The footer is written while the log still counts as open. A blank line follows
                 // it, and everything is flushed before closing.
                 WriteLineF("End of Log.");
@@ -137,9 +137,8 @@ namespace melravo
         {
             if (LogOpen)
             {
-                // hh is a 12-hour clock with no AM/PM marker, so 14:05:09 is stamped 02:05:09. The
-                // "/" becomes the current culture's date separator.
-                writer.Write(System.DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                // HH is a 24-hour clock. The "/" becomes the current culture's date separator.
+                writer.Write(System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                 writer.Write(" - ");
                 // text is used as a format string, so literal braces in it must be doubled.
                 writer.WriteLine(text, objects);

@@ -76,15 +76,20 @@ namespace melravo.IO
             var handle = GetFileHandle(normalizedPath, mode, access, share, options);
             // The async flag must match FileOptions.Asynchronous, because the handle was opened
             // with those options.
-            return new FileStream(handle, access, bufferSize, options.HasFlag(FileOptions.Asynchronous));
+            FileStream stream = new FileStream(handle, access, bufferSize, options.HasFlag(FileOptions.Asynchronous));
+            // Append writes after the existing content.
+            if (mode == FileMode.Append)
+                stream.Seek(0, SeekOrigin.End);
+            return stream;
         }
 
         private static Microsoft.Win32.SafeHandles.SafeFileHandle GetFileHandle(string normalizedPath, FileMode mode, FileAccess access, FileShare share, FileOptions options)
         {
             NativeMethods.EFileAccess underlyingAccess = GetUnderlyingAccess(access);
             // The FileMode, FileShare and FileOptions values are cast straight to the native
-            // creation, share and flag arguments.
-            Microsoft.Win32.SafeHandles.SafeFileHandle safeFileHandle = NativeMethods.CreateFile(normalizedPath, underlyingAccess, (uint)share, IntPtr.Zero, (uint)mode, (uint)options, IntPtr.Zero);
+            // creation, share and flag arguments; Append, which has no native value, opens or
+            // creates the file.
+            Microsoft.Win32.SafeHandles.SafeFileHandle safeFileHandle = NativeMethods.CreateFile(normalizedPath, underlyingAccess, (uint)share, IntPtr.Zero, (uint)(mode == FileMode.Append ? FileMode.OpenOrCreate : mode), (uint)options, IntPtr.Zero);
             if (safeFileHandle.IsInvalid)
             {
                 throw LongPathCommon.GetExceptionFromLastWin32Error(normalizedPath);

@@ -55,12 +55,16 @@ namespace System.Net
 
         private void w_DownloadFileCompleted(object Sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            // Raised on success, failure and cancellation alike, since e is not passed on.
-            if (OnDownloadComplete != null)
+            // Raised only on success. A failed transfer is shown in a message box, as a failed
+            // start is; a cancelled one is not reported.
+            if (e.Error != null)
+                System.Windows.Forms.MBox.Error(e.Error.Message);
+            else if (!e.Cancelled && OnDownloadComplete != null)
                 OnDownloadComplete();
-            // Removing a new delegate works because delegates compare by target and method. The
-            // progress handler stays attached.
-            w.DownloadFileCompleted -= new System.ComponentModel.AsyncCompletedEventHandler(w_DownloadFileCompleted);
+            // Removing a new delegate works because delegates compare by target and method. It is
+            // removed from the client that finished, which a later Start may have replaced in w.
+            // The progress handler stays attached.
+            ((WebClient)Sender).DownloadFileCompleted -= new System.ComponentModel.AsyncCompletedEventHandler(w_DownloadFileCompleted);
         }
 
     }
