@@ -103,14 +103,24 @@ public class ScripterTests
 		Assert.True(bumsecks.bDebugMode);
 		Assert.Equal(File.ReadAllBytes(Path.Combine(UI.Dir, "script.xshd")), Populous_Scripter.resources.script_xml);
 
-		string empty = Path.Combine(Path.GetTempPath(), "start" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(empty);
-		UI.Main(empty);
+		// Started from another folder, it finds its files in its own.
+		string elsewhere = Path.Combine(Path.GetTempPath(), "start" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(elsewhere);
+		Action<string> startWithout = name =>
+		{
+			string path = Path.Combine(UI.Dir, name);
+			File.Move(path, path + ".away");
+			try { UI.Main(elsewhere); }
+			finally { File.Move(path + ".away", path); }
+		};
+		UI.Main(elsewhere);
+		Assert.Empty(UI.Messages);
+		File.Delete(Path.Combine(UI.Dir, "script.xshd"));
+		startWithout("Populous C Script.dll");
 		Assert.Equal(new[] { "Warning!: \"script.xshd\" cannot be found.\nWriting a new one.", "Fatal error!: \"Populous C Script.dll\" cannot be found.\nTerminating." }, UI.Messages);
-		Assert.True(File.Exists(Path.Combine(empty, "script.xshd")));
-		foreach (string name in new[] { "Populous C Script.dll", "ICSharpCode.TextEditor.dll" })
-			File.WriteAllText(Path.Combine(empty, name), "");
-		UI.Main(empty);
+		Assert.True(File.Exists(Path.Combine(UI.Dir, "script.xshd")));
+		Assert.False(File.Exists(Path.Combine(elsewhere, "script.xshd")));
+		startWithout("melravo.dll");
 		Assert.Equal(new[] { "Fatal error!: \"melravo.dll\" cannot be found.\nTerminating." }, UI.Messages);
 		Environment.CurrentDirectory = UI.Dir;
 	}
@@ -308,7 +318,7 @@ public class ScripterTests
 		Assert.Equal(new[] { "2", "1001", "2", "at_Speed" }, vars.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 		Assert.Equal(new[] { "5 0", "7 2" }, codesList.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
 		UI.Field<ToolStripComboBox>(viewer, "comboFilterType").SelectedIndex = 1;
-		Assert.Equal(new[] { "1", "-", "1", "$uvar_11" }, vars.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(s => s.Text));
+		Assert.Equal(new[] { "1", "-", "1", "$uvar_11" }, vars.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 		viewer.Dispose();
 	}
 }

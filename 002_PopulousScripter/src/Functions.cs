@@ -40,6 +40,8 @@ namespace Populous_Scripter
             
             mbox.Controls.Add(textbox);
             mbox.ShowDialog();
+            mbox.Dispose();
+            textbox.Font.Dispose();
         }
 
         // Save function used for functions when attempting to close this form,
@@ -82,12 +84,12 @@ namespace Populous_Scripter
         public static void LoadScripter(frmTXT editor)
         {
             SyntaxTextBox box = editor.txtScript;
-            // The provider loads .xshd files from the startup folder. The check below uses a
-            // relative path, which resolves against the current directory.
+            // The provider loads .xshd files from the startup folder, and the check below looks
+            // there too.
             HighlightingManager.Manager.AddSyntaxModeFileProvider(new FileSyntaxModeProvider(Application.StartupPath));
 
             // The "script" name must match the name declared inside script.xshd.
-            if (!File.Exists("script.xshd"))
+            if (!File.Exists(Path.Combine(Application.StartupPath, "script.xshd")))
                 MBox.InfoBox("Please reinitialise the scripter with the command-line argument \"resetXML\"", "Missing script.xshd");
             else
                 box.Document.HighlightingStrategy = HighlightingManager.Manager.FindHighlighter("script");
@@ -105,7 +107,7 @@ namespace Populous_Scripter
         {
             // Caret.ScreenPosition is relative to the text area, so it is converted to screen
             // coordinates. The popup sits 2 px right and 10 px below the caret.
-            Point carLoc = editor.txtScript.PointToScreen(editor.txtScript.ActiveTextAreaControl.Caret.ScreenPosition);
+            Point carLoc = editor.txtScript.ActiveTextAreaControl.TextArea.PointToScreen(editor.txtScript.ActiveTextAreaControl.Caret.ScreenPosition);
             bumsecks.IntellisenseForm.Location = new Point(carLoc.X + 2, carLoc.Y + 10);
             bumsecks.IntellisenseForm.SHOW();
         }
@@ -212,14 +214,16 @@ namespace Populous_Scripter
                     {
                         level--;
 
-                        // A '}' with no open '{' drops level below zero and adds no marker. A '{'
-                        // that is never closed gets no marker.
+                        // A '}' with no open '{' is ignored and adds no marker. A '{' that is never
+                        // closed gets no marker.
                         if (level >= 0)
                         {
                             MyFoldMarkers.Add(new FoldMarker(document, startLines[level],
                                 document.GetLineSegment(startLines[level]).Length, i, document.GetText(document.GetLineSegment(i)).IndexOf("}")));
                             startLines.RemoveAt(level);
                         }
+                        else
+                            level = 0;
                     }
                 }
 

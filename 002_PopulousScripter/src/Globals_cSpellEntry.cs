@@ -43,6 +43,8 @@ namespace Populous_Scripter
             // These checks run before any type from the listed libraries is touched, so a missing
             // file gives a message instead of a load failure. A missing script.xshd is rebuilt
             // from the embedded resource. The libraries cannot be rebuilt, so the program exits.
+            // The files are looked for in the program's folder, wherever it was started from.
+            Environment.CurrentDirectory = Application.StartupPath;
             if (System.IO.File.Exists("script.xshd") == false)
             {
                 MessageBox.Show("\"script.xshd\" cannot be found.\nWriting a new one.", "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);

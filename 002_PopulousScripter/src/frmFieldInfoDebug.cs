@@ -101,6 +101,7 @@ namespace Populous_Scripter
                     else if (si.fields[index].type == 1)
                     {
                         _lvi.SubItems.Add(string.Format("$uvar_{0}", si.fields[index].value.ToString()));
+                        break;
                     }
                 }
             }
