@@ -51,7 +51,7 @@ static class UI
 	public static void Main(string folder, params string[] args)
 	{
 		Environment.CurrentDirectory = folder;
-		MethodInfo main = typeof(bumsecks).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+		MethodInfo main = typeof(Globals).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
 		Run(() => main.Invoke(null, new object[] { args }), true);
 	}
 
@@ -99,8 +99,8 @@ public class ScripterTests
 	public void StartUpChecksVitalFilesAndFlags()
 	{
 		UI.Start();
-		Assert.True(bumsecks.bEditAllowed);
-		Assert.True(bumsecks.bDebugMode);
+		Assert.True(Globals.bEditAllowed);
+		Assert.True(Globals.bDebugMode);
 		Assert.Equal(File.ReadAllBytes(Path.Combine(UI.Dir, "script.xshd")), Populous_Scripter.resources.script_xml);
 
 		// Started from another folder, it finds its files in its own.
@@ -129,13 +129,13 @@ public class ScripterTests
 	public void CompletionDataComesFromScriptLibrary()
 	{
 		UI.Start();
-		string[] names = bumsecks.Intellisense.Cast<IDefinition>().Select(d => d.ToString()).ToArray();
+		string[] names = Globals.Intellisense.Cast<IDefinition>().Select(d => d.ToString()).ToArray();
 		Assert.Equal(new[] { "DoBuild", "DoGather", "DoSignal", "Loop", "Branch", "Pause", "Note",
 			"gv_Stock", "gv_Clock", "at_Speed", "id_Red", "id_Blue", "uv_Count", "st_Alert", "st_Calm" }, names);
 		Assert.Equal(new[] { SymbolType.Function, SymbolType.InternalGameVars01, SymbolType.Attribute, SymbolType.Identifiers01, SymbolType.Var, SymbolType.State },
-			new[] { 0, 7, 9, 10, 12, 13 }.Select(i => bumsecks.Intellisense[i].DefType()).ToArray());
-		Assert.Equal(2, ((FunctionDef)bumsecks.Intellisense[0]).numParams);
-		Assert.Equal(names.Length, bumsecks.IntellisenseForm.lstItems.Items.Count);
+			new[] { 0, 7, 9, 10, 12, 13 }.Select(i => Globals.Intellisense[i].DefType()).ToArray());
+		Assert.Equal(2, ((FunctionDef)Globals.Intellisense[0]).numParams);
+		Assert.Equal(names.Length, Globals.IntellisenseForm.lstItems.Items.Count);
 		Assert.Equal(names.OrderBy(n => n), PopCScriptInterop.Tokens().OrderBy(n => n));
 	}
 
@@ -224,7 +224,7 @@ public class ScripterTests
 		frmTXT script = UI.NewScript("x ");
 		script.txtScript.ActiveTextAreaControl.TextArea.Select(2, 0);
 		Functions.Intellisense(script);
-		frmIntellisense popup = bumsecks.IntellisenseForm;
+		frmIntellisense popup = Globals.IntellisenseForm;
 		Assert.True(popup.Visible);
 		popup.txtAuto.Text = "DoG";
 		popup.Choose();
@@ -245,7 +245,7 @@ public class ScripterTests
 		File.WriteAllLines(intel + "DoBuild11_def.txt", new[] { "building" });
 		File.WriteAllText(intel + "DoBuild11.txt", "Builds one.");
 		File.Delete(intel + "DoGather12.txt");
-		frmLib lib = new frmLib(bumsecks.Intellisense);
+		frmLib lib = new frmLib(Globals.Intellisense);
 		ListView list = UI.Field<ListView>(lib, "lstTokens");
 		RichTextBox info = UI.Field<RichTextBox>(lib, "txtInfo");
 		lib.SHOW("DoBuild");

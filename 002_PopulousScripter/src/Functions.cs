@@ -108,8 +108,8 @@ namespace Populous_Scripter
             // Caret.ScreenPosition is relative to the text area, so it is converted to screen
             // coordinates. The popup sits 2 px right and 10 px below the caret.
             Point carLoc = editor.txtScript.ActiveTextAreaControl.TextArea.PointToScreen(editor.txtScript.ActiveTextAreaControl.Caret.ScreenPosition);
-            bumsecks.IntellisenseForm.Location = new Point(carLoc.X + 2, carLoc.Y + 10);
-            bumsecks.IntellisenseForm.SHOW();
+            Globals.IntellisenseForm.Location = new Point(carLoc.X + 2, carLoc.Y + 10);
+            Globals.IntellisenseForm.SHOW();
         }
 
         // Makes the desired image colour transparent since GIF don't support full alpha ARGB transparency.

@@ -17,7 +17,7 @@ namespace Populous_Scripter
     /// Program entry point and shared state. The completion data built at startup is read later
     /// through Intellisense, for example by the var viewer to name fields.
     /// </summary>
-    public static class bumsecks
+    public static class Globals
     {
         static frmIntellisense           pIntellisenseFrm;   // Intellisense window
         static PopCScriptInterop.DefinitionCollection   items;              // items in the intellisense window

@@ -87,15 +87,15 @@ namespace Populous_Scripter
             // The string value is looked up by scanning the whole symbol table. Only game
             // variables, identifiers and attributes can name a field, and a type 2 field takes the
             // first symbol whose ushort matches its value.
-            for (int i = 0; i < bumsecks.Intellisense.Count; i++)
+            for (int i = 0; i < Globals.Intellisense.Count; i++)
             {
-                if (bumsecks.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.InternalGameVars01 
-                    || bumsecks.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.Identifiers01
-                    || bumsecks.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.Attribute)
+                if (Globals.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.InternalGameVars01 
+                    || Globals.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.Identifiers01
+                    || Globals.Intellisense[i].DefType() == PopCScriptInterop.SymbolType.Attribute)
                 {
-                    if(bumsecks.Intellisense[i].GetUShrt() == si.fields[index].value && si.fields[index].type == 2)
+                    if(Globals.Intellisense[i].GetUShrt() == si.fields[index].value && si.fields[index].type == 2)
                     {
-                        _lvi.SubItems.Add(bumsecks.Intellisense[i].ToString());
+                        _lvi.SubItems.Add(Globals.Intellisense[i].ToString());
                         break;
                     }
                     else if (si.fields[index].type == 1)

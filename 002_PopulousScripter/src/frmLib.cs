@@ -293,8 +293,8 @@ namespace Populous_Scripter
 
 			LoadLib();
 			LoadInfo( lstTokens.SelectedIndex );
-			// Edit buttons and the mode label appear only when bumsecks.bEditAllowed is set.
-			lblEDITMODE.Visible = btnhelpdir.Visible = btnPnames.Visible = btnCreateInfo.Visible = bumsecks.bEditAllowed;
+			// Edit buttons and the mode label appear only when Globals.bEditAllowed is set.
+			lblEDITMODE.Visible = btnhelpdir.Visible = btnPnames.Visible = btnCreateInfo.Visible = Globals.bEditAllowed;
 		}
 
 
@@ -309,7 +309,7 @@ namespace Populous_Scripter
 			ListViewItem item = lstTokens.Items[index];
 			// Colouring marks tokens that already have a help file: functions get yellow on blue,
 			// others red text.
-			if( bumsecks.bEditAllowed )
+			if( Globals.bEditAllowed )
 			{
 				item.UseItemStyleForSubItems = true;
 				// data file exists?
@@ -338,7 +338,7 @@ namespace Populous_Scripter
 			for( int ii = 0; ii < pCollection.Count; ii++ )
 			{
 				ListViewItem Item = new ListViewItem( pCollection[ii].ToString() );
-				if( bumsecks.bEditAllowed )
+				if( Globals.bEditAllowed )
 				{
 					Item.UseItemStyleForSubItems = true;
 
@@ -401,9 +401,9 @@ namespace Populous_Scripter
 			lblTwo.Visible = true;
 			btnCreateInfo.Enabled = true;
 			
-			// The lookup goes through bumsecks.Intellisense, not pCollection, so the two must list
+			// The lookup goes through Globals.Intellisense, not pCollection, so the two must list
 			// definitions in the same order or the wrong entry is shown.
-			IDefinition iDef = bumsecks.Intellisense[ index ];
+			IDefinition iDef = Globals.Intellisense[ index ];
 			btnPnames.Enabled = iDef.DefType() == SymbolType.Function;
 
 
@@ -555,7 +555,7 @@ namespace Populous_Scripter
 				return;
 			
 			int index = (int)lstTokens.Items[ lstTokens.SelectedIndex ].Tag;
-			IDefinition iDef = bumsecks.Intellisense[ index ];
+			IDefinition iDef = Globals.Intellisense[ index ];
 
 			if( !CreateHelpFile( iDef ) )
 				MBox.Error( "Error accessing file." );
@@ -568,7 +568,7 @@ namespace Populous_Scripter
 				return;
 			
 			int index = (int)lstTokens.Items[ lstTokens.SelectedIndex ].Tag;
-			IDefinition iDef = bumsecks.Intellisense[ index ];
+			IDefinition iDef = Globals.Intellisense[ index ];
 
 			if( !CreateParamFile( (FunctionDef)iDef ) )
 				MBox.Error( "Error accessing file." );

@@ -12,7 +12,7 @@ namespace Populous_Scripter
         public frmMdiParent()
         {
             InitializeComponent();
-            debugToolStripMenuItem.Visible = bumsecks.bDebugMode;
+            debugToolStripMenuItem.Visible = Globals.bDebugMode;
         }
 
         private frmTXT ActiveScript
