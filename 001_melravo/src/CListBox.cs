@@ -14,10 +14,10 @@ namespace melravo
         public CListBox()
         {
             this.BorderStyle = BorderStyle.None;
-            this.VisibleChanged += new System.EventHandler(CXPTextbox_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(CListBox_VisibleChanged);
         }
 
-        private void CXPTextbox_VisibleChanged(object sender, System.EventArgs e)
+        private void CListBox_VisibleChanged(object sender, System.EventArgs e)
         {
             // The parent repaints so the border drawn from its Paint event appears or goes with
             // the box.

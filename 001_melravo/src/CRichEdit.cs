@@ -11,10 +11,10 @@ namespace melravo
             // The native border is removed because the border is drawn on the parent, one pixel
             // outside the control.
             this.BorderStyle = BorderStyle.None;
-            this.VisibleChanged += new EventHandler(CXPTextbox_VisibleChanged);
+            this.VisibleChanged += new EventHandler(CRichEdit_VisibleChanged);
         }
 
-        private void CXPTextbox_VisibleChanged(object sender, EventArgs e)
+        private void CRichEdit_VisibleChanged(object sender, EventArgs e)
         {
             if (Parent != null)
             {
