@@ -114,7 +114,7 @@ namespace melravo
                 pathBorder.Dispose();
             }
             // The rounded border is built from rectBounds with a corner value of 3.
-            pathBorder = GDI.DrawRoundRect((float)rectBounds.X, (float)rectBounds.Y, (float)rectBounds.Width, (float)rectBounds.Height, 3f);
+            pathBorder = GDI.DrawRoundRect(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height, 3f);
 
         }
 

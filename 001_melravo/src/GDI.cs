@@ -116,8 +116,8 @@ namespace melravo
             float textOffsetX, textOffsety;
 
             SizeF textSize = g.MeasureString(Text, FontStructure);
-            textOffsetX = (int)Width / 2 - textSize.Width / 2;
-            textOffsety = (int)Height / 2 - textSize.Height / 2;
+            textOffsetX = Width / 2 - textSize.Width / 2;
+            textOffsety = Height / 2 - textSize.Height / 2;
             return (new Point((int)textOffsetX + x, (int)textOffsety + y));
         }
 

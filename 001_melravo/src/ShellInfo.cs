@@ -25,12 +25,12 @@ namespace melravo
 			// SHGFI_ICON alone gives the large icon. Adding SHGFI_SMALLICON switches the request
 			// to the small one.
 			WinAPI.FileInfoFlags iLarge = WinAPI.FileInfoFlags.SHGFI_ICON;
-			if (bLargeIcon) iLarge = iLarge;
-			else iLarge |= WinAPI.FileInfoFlags.SHGFI_SMALLICON;
+			if (!bLargeIcon)
+				iLarge |= WinAPI.FileInfoFlags.SHGFI_SMALLICON;
 
 			// The return value is not checked. On failure psfi keeps its zeroed fields, so Icon
 			// gives a blank bitmap and Type() reports NullOrEmpty.
-			WinAPI.SHGetFileInfo(path, (uint)0, ref psfi, (uint)Marshal.SizeOf(psfi), (uint)(iLarge | WinAPI.FileInfoFlags.SHGFI_SYSICONINDEX | WinAPI.FileInfoFlags.SHGFI_TYPENAME | WinAPI.FileInfoFlags.SHGFI_DISPLAYNAME));
+			WinAPI.SHGetFileInfo(path, 0, ref psfi, (uint)Marshal.SizeOf(psfi), (uint)(iLarge | WinAPI.FileInfoFlags.SHGFI_SYSICONINDEX | WinAPI.FileInfoFlags.SHGFI_TYPENAME | WinAPI.FileInfoFlags.SHGFI_DISPLAYNAME));
 		}
 
 		/// <summary>

@@ -13,11 +13,11 @@ namespace melravo
 	{
 		protected Rectangle rectLeft,rectMiddle,rectRight,rectProgress;
 		
-		protected Image imgLeft = (Image)new Bitmap(XPProgressBar_images.progressbar_left);
-		protected Image imgMiddle = (Image)new Bitmap(XPProgressBar_images.progressbar_middle1);
-		protected Image imgRight = (Image)new Bitmap(XPProgressBar_images.progressbar_right);
+		protected Image imgLeft = new Bitmap(XPProgressBar_images.progressbar_left);
+		protected Image imgMiddle = new Bitmap(XPProgressBar_images.progressbar_middle1);
+		protected Image imgRight = new Bitmap(XPProgressBar_images.progressbar_right);
 		
-		protected Image imgProgress = (Image)new Bitmap(XPProgressBar_images.BLUE_PROGRESSCHUNK_BMP);
+		protected Image imgProgress = new Bitmap(XPProgressBar_images.BLUE_PROGRESSCHUNK_BMP);
 		
 		/// <summary>
 		/// The range defaults to 0..100 with a value of 0.
@@ -181,7 +181,7 @@ namespace melravo
 			double per = (this.Percentage/100.0);
 			// The fill width is truncated to whole pixels. At 50% of a 94-pixel middle it is 47,
 			// then rounded up to whole chunk images.
-			int temp = (int)((double)per*rectMiddle.Width);
+			int temp = (int)(per*rectMiddle.Width);
 			max = temp / imgProgress.Width;
 			if ( ( temp % imgProgress.Width) != 0)
 				max++;

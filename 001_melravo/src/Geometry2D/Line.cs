@@ -71,8 +71,8 @@ namespace melravo.Geometry2D
 			get
 			{
 				// calculate the distance between the start point and end point.
-				double xDiff = Math.Pow((double)(Y2 - Y1), 2);
-				double yDiff = Math.Pow((double)(X2 - X1), 2);
+				double yDiff = Math.Pow(Y2 - Y1, 2);
+				double xDiff = Math.Pow(X2 - X1, 2);
 
 				// For example, (0,0) to (3,4) gives sqrt(16 + 9) = 5.
 				return Math.Sqrt(xDiff + yDiff);

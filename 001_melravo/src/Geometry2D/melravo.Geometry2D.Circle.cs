@@ -16,11 +16,11 @@ namespace melravo.Geometry2D
         /// <summary>
         /// Treats 60 seconds as one full turn: 15 seconds gives 15/60*2*PI, which is PI/2.
         /// </summary>
-        public static double SecondsToRad(int seconds) { return (((double)seconds / (double)60.0) * 2.0) * PI; }
+        public static double SecondsToRad(int seconds) { return ((seconds / 60.0) * 2.0) * PI; }
         /// <summary>
         /// 360/60 gives 6 degrees per second, so 15 seconds is 90 degrees.
         /// </summary>
-        public static double SecondsToDegrees(int seconds) { return ((double)6.0 * (double)seconds); }
+        public static double SecondsToDegrees(int seconds) { return (6.0 * seconds); }
 
         public object CalculateXYAt(double degrees, bool bPointF)
         {
@@ -28,11 +28,11 @@ namespace melravo.Geometry2D
             double x, y;
             // The angle is measured from the +Y axis. With radius 10 and centre (0,0), 0 degrees
             // gives (0,10) and 90 degrees gives (10,0).
-            x = Math.Sin(r) * (double)nRadius;
-            y = Math.Cos(r) * (double)nRadius;
+            x = Math.Sin(r) * nRadius;
+            y = Math.Cos(r) * nRadius;
             // The Point branch truncates the offset and the centre separately: 7.9 and 2.6 give
             // 7+2=9, not 10.
-            if (bPointF) return new PointF((float)x + (float)ptCentre.X, (float)y + (float)ptCentre.Y);
+            if (bPointF) return new PointF((float)x + ptCentre.X, (float)y + ptCentre.Y);
             else return new Point((int)x + (int)ptCentre.X, (int)y + (int)ptCentre.Y);
         }
 
