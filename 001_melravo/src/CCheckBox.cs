@@ -406,7 +406,6 @@ namespace melravo
 			if (((nTextAlign == TextAlign.Left) && !bReverseTextAlign) || ((nTextAlign == TextAlign.Right) && bReverseTextAlign))
 			{
 				//use left alignment, so do nothing
-				format = format;
 			}
 			else
 			{

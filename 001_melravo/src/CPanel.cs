@@ -204,8 +204,6 @@ namespace melravo
 
         protected override void OnPaint(PaintEventArgs e)
         {
-			bool curved;
-			curved = true;
             Graphics g = e.Graphics;
             // The caption frame is inset 4 pixels at the top and left only. With Width 100 it
             // spans x 4 to 100, so its right and bottom reach the control's edge.
@@ -260,8 +258,7 @@ namespace melravo
             
             if (Style == PanelStyle.GroupBox)
             {
-				// curved is always true, so this branch is chosen by CurvedBorder alone.
-				if (_CurvedBorder == curved)
+				if (_CurvedBorder)
 				{
                 // The caption uses the parent's font, so a parent must be set before the panel
                 // paints in GroupBox style.

@@ -182,11 +182,8 @@ public class ScriptParserBase
 			if (bError)
 				return false;
 
-			Var v;
 			szWord = pScriptReader.ReadWord();
 			LastWord = szWord;
-
-			v = new Var(szWord);
 
 			// An empty word inside a nested block means the input ran out before the closing
 			// character.

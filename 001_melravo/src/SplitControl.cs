@@ -38,7 +38,6 @@ namespace melravo
         }
         private void DrawSplitter(Graphics g)
         {
-            Rectangle rctSplitter = SplitterRectangle;
             Brush b = new SolidBrush(PaletteManager.Current.Splitter_Fill);
             g.FillRectangle(b, SplitterRectangle);
             b.Dispose();

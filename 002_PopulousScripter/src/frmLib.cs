@@ -440,7 +440,6 @@ namespace Populous_Scripter
 			}
 			else if( iDef.DefType() == SymbolType.State )
 			{
-				PseudoFunction State_Func = (PseudoFunction)iDef;
 				txtInfo.Text = "pseudo-function to alter specific game states using setState().";
 			}
 			else if( iDef.DefType() == SymbolType.Attribute )

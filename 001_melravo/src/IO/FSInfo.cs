@@ -164,14 +164,14 @@ namespace melravo.IO
         {
             // Unlike the constructor, the path is neither normalised nor checked for being rooted.
             WinAPI.WIN32_FILE_ATTRIBUTE_DATA data = new WinAPI.WIN32_FILE_ATTRIBUTE_DATA();
-            int r = WinAPI.FillAttributeInfo(path, ref data);
+            WinAPI.FillAttributeInfo(path, ref data);
             return ((data.fileAttributes & WinAPI.FileAttr.Directory) == WinAPI.FileAttr.Directory) && ((data.fileAttributes & WinAPI.FileAttr.Invalid) != WinAPI.FileAttr.Invalid);
         }
         /// <summary>Quick check on whether a particular path represents a file.</summary>
         public static bool IsFile(string path)
         {
             WinAPI.WIN32_FILE_ATTRIBUTE_DATA data = new WinAPI.WIN32_FILE_ATTRIBUTE_DATA();
-            int r = WinAPI.FillAttributeInfo(path, ref data);
+            WinAPI.FillAttributeInfo(path, ref data);
             // Counts as a file only if the Directory bit is clear and the attributes are not
             // Invalid.
             return ((data.fileAttributes & WinAPI.FileAttr.Directory) != WinAPI.FileAttr.Directory) && ((data.fileAttributes & WinAPI.FileAttr.Invalid) != WinAPI.FileAttr.Invalid);
