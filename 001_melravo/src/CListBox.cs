@@ -66,10 +66,8 @@ namespace melravo
         {
             // The base runs first so the border is drawn over what the list box has just painted.
             base.WndProc(ref m);
-            const int WM_PAINT = 0x0F;
-            const int WM_NCPAINT = 0x85;
 
-            if (m.Msg == WM_PAINT || m.Msg == WM_NCPAINT)
+            if (m.Msg == GDI.WM_PAINT || m.Msg == GDI.WM_NCPAINT)
                 GDI.DrawControlBorder(this, _BorderColour);
         }
     }

@@ -47,7 +47,7 @@ namespace melravo
             base.WndProc(ref m);
             switch (m.Msg)
             {
-                case 0x000F: // WM_PAINT
+                case GDI.WM_PAINT:
                 case 0x0007:
                 case 0x0008:
                 case 0x0100:
