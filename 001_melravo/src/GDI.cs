@@ -271,13 +271,13 @@ namespace melravo
             // Draws directly on the control's window DC, so the border is overwritten by the next
             // repaint and must be redrawn after each paint message.
             IntPtr hDC = GDI.GetDC(c.Handle);
-            Graphics p = Graphics.FromHdc(hDC);
-            Pen pp = new Pen(_BorderColour);
+            Graphics g = Graphics.FromHdc(hDC);
+            Pen p = new Pen(_BorderColour);
 
             // Width - 1 and Height - 1 keep the right and bottom strokes inside the client area.
-            p.DrawRectangle(pp, 0, 0, c.Width - 1, c.Height - 1);
-            pp.Dispose();
+            g.DrawRectangle(p, 0, 0, c.Width - 1, c.Height - 1);
             p.Dispose();
+            g.Dispose();
             GDI.ReleaseDC(c.Handle, hDC);
         }
 

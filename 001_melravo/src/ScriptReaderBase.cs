@@ -394,21 +394,21 @@ namespace melravo
 			{
 				// Text that ends inside the string gives a partial string, as a line end does.
 				if (!InString(pointer))
-					return "\0\0\0" + tempChar;
+					return "\0\0\0" + szString;
 
-				szString	= PeekChar();
+				tempChar	= PeekChar();
 
 				AdvancePointer();
 
 				// An unclosed string stops at the line end and gets a "\0\0\0" prefix, which Var
 				// treats as a partial string.
-				if (szString == "\n" || szString == "\r")
-					return	"\0\0\0" + tempChar;
+				if (tempChar == "\n" || tempChar == "\r")
+					return	"\0\0\0" + szString;
 
-				if (szString == "\"")
-					return tempChar; // when we reach a " it is considered the end
+				if (tempChar == "\"")
+					return szString; // when we reach a " it is considered the end
 
-				tempChar	+= szString;
+				szString	+= tempChar;
 			}
 		}
 

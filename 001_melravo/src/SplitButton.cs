@@ -296,8 +296,8 @@ namespace melravo
 			GFX.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 			GFX.DrawLine(p, nSplitX, y, nSplitX, y + nSplitSectionHeight);
 			// A right arrow placed on the left side is drawn pointing left.
-			ArrowDirection test = RightArrow && ArrowAlign == ArrowAlignment.Left ? ArrowDirection.Left : arrowDir;
-			GDI.RenderArrowInternal(GFX, rectSplit, test, arrow_brush);
+			ArrowDirection direction = RightArrow && ArrowAlign == ArrowAlignment.Left ? ArrowDirection.Left : arrowDir;
+			GDI.RenderArrowInternal(GFX, rectSplit, direction, arrow_brush);
 
 			if (p != null)
 				p.Dispose();

@@ -98,7 +98,7 @@ namespace Populous_Scripter
             "ALL"});
             this.comboFilterType.Name = "comboFilterType";
             this.comboFilterType.Size = new System.Drawing.Size(121, 25);
-            this.comboFilterType.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBox1_SelectedIndexChanged);
+            this.comboFilterType.SelectedIndexChanged += new System.EventHandler(this.comboFilterType_SelectedIndexChanged);
             this.comboFilterType.Click += new System.EventHandler(this.comboFilterType_Click);
             // 
             // pOpenDlg

@@ -46,9 +46,9 @@ namespace Populous_Scripter
                 {
                     for (int i = 0; i < 4096; i++)
                     {
-                        byte[] b4 = new byte[2];
-                        _fs.Read(b4, 0, 2);
-                        si.codes[i] = BitConverter.ToUInt16(b4, 0);
+                        byte[] b2 = new byte[2];
+                        _fs.Read(b2, 0, 2);
+                        si.codes[i] = BitConverter.ToUInt16(b2, 0);
                     }
 
                     for (int i = 0; i < 512; i++)
@@ -164,7 +164,7 @@ namespace Populous_Scripter
             lstCodes.EndUpdate();
         }
 
-        private void toolStripComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboFilterType_SelectedIndexChanged(object sender, EventArgs e)
         {
             Vars_UpdateList();
         }
